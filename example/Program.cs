@@ -17,6 +17,7 @@ public static class Program
     public static void Start()
     {
         Input.ResetInputAxes();
+        Time.deltaTime = Time.fixedDeltaTime;
         Engine.SceneLoader = Build;
         Engine.Load(0);
     }
@@ -129,6 +130,9 @@ public static class Program
                 break;
             case "click" when Find(argument)?.GetComponent<Button>() is Button button:
                 Engine.Frame(() => { if (button.gameObject.activeSelf) button.onClick.Invoke(); });
+                break;
+            case "fps" when float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out var rate) && rate > 0:
+                Time.deltaTime = 1 / rate;
                 break;
             case "frames" when int.TryParse(argument, out var count):
                 for (int i = 0; i < count; i++) Engine.Frame();

@@ -5,6 +5,11 @@ public class Laptop : MonoBehaviour
 {
     public Text interact;
     public GameObject LaptopSc;
+    /// <summary>
+    /// Set by the collision callbacks so the key press can be read in Update, where GetKeyDown is
+    /// reliable.
+    /// </summary>
+    private bool isPlayerInRange;
 
     void Start()
     {
@@ -13,29 +18,18 @@ public class Laptop : MonoBehaviour
 
     void Update()
     {
-        
+        if (isPlayerInRange && Input.GetKeyDown(KeyCode.E))
+        {
+            LaptopSc.gameObject.SetActive(true);
+        }
     }
 
-    /// <summary>
-    /// GetKeyDown is only true on the exact frame the key goes down, so this check rarely fires on
-    /// contact; OnCollisionStay2D handles holding contact.
-    /// </summary>
     void OnCollisionEnter2D(Collision2D collision)
     {
         if (collision.collider.CompareTag("Player"))
         {
             interact.gameObject.SetActive(true);
-            if(Input.GetKeyDown(KeyCode.E))
-            {
-                LaptopSc.gameObject.SetActive(true);
-            }
-        }
-    }
-    void OnCollisionStay2D(Collision2D collision)
-    {
-        if (collision.collider.CompareTag("Player") && Input.GetKeyDown(KeyCode.E))
-        {
-            LaptopSc.gameObject.SetActive(true);
+            isPlayerInRange = true;
         }
     }
     /// <summary>
@@ -46,6 +40,7 @@ public class Laptop : MonoBehaviour
         if (collision.collider.CompareTag("Player"))
         {
             interact.gameObject.SetActive(false);
+            isPlayerInRange = false;
         }
     }
 }

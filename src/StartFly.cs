@@ -6,6 +6,11 @@ public class StartFly : MonoBehaviour
 {
     public Text interact;
     public PlanetsMenu PM;
+    /// <summary>
+    /// Set by the collision callbacks so the key press can be read in Update, where GetKeyDown is
+    /// reliable.
+    /// </summary>
+    private bool isPlayerInRange;
 
     void Start()
     {
@@ -14,7 +19,11 @@ public class StartFly : MonoBehaviour
 
     void Update()
     {
-        
+        if (isPlayerInRange && Input.GetKeyDown(KeyCode.E) && PM.isReady == true)
+        {
+            // Scene build index 2 is the next location.
+            SceneManager.LoadScene(2);
+        }
     }
     /// <summary>
     /// Contact alone shows the prompt; launching needs E plus PlanetsMenu readiness, set from the
@@ -25,22 +34,7 @@ public class StartFly : MonoBehaviour
         if (collision.collider.CompareTag("Player"))
         {
             interact.gameObject.SetActive(true);
-            if(Input.GetKeyDown(KeyCode.E) && PM.isReady == true)
-            {
-                // Scene build index 2 is the next location.
-                SceneManager.LoadScene(2);
-            }
-        }
-    }
-    void OnCollisionStay2D(Collision2D collision)
-    {
-        if (collision.collider.CompareTag("Player") && Input.GetKeyDown(KeyCode.E))
-        {
-            // Repeats the key check from the outer condition; launch still depends on isReady.
-            if(Input.GetKeyDown(KeyCode.E) && PM.isReady == true)
-            {
-                SceneManager.LoadScene(2);
-            }
+            isPlayerInRange = true;
         }
     }
     void OnCollisionExit2D(Collision2D collision)
@@ -48,6 +42,7 @@ public class StartFly : MonoBehaviour
         if (collision.collider.CompareTag("Player"))
         {
             interact.gameObject.SetActive(false);
+            isPlayerInRange = false;
         }
     }
 }

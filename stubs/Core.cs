@@ -128,6 +128,8 @@ namespace UnityEngine
     public static class Time
     {
         public static float fixedDeltaTime = 0.02f;
+        /// <summary>The length of a frame, set by the host; physics steps every fixedDeltaTime.</summary>
+        public static float deltaTime = 0.02f;
     }
 
     public static class Debug

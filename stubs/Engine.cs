@@ -13,6 +13,7 @@ namespace UnityEngine
         public static Action<int> SceneLoader;
         internal static readonly List<Object> doomed = new List<Object>();
         internal static int? sceneToLoad;
+        static float physicsTime;
         static readonly List<(Collider2D a, Collider2D b)> contacts = new List<(Collider2D, Collider2D)>();
         static readonly List<(Collider2D a, Collider2D b, bool start)> changes = new List<(Collider2D, Collider2D, bool)>();
 
@@ -20,7 +21,8 @@ namespace UnityEngine
         public static void Touch(Collider2D a, Collider2D b) => changes.Add((a, b, true));
         public static void Leave(Collider2D a, Collider2D b) => changes.Add((a, b, false));
 
-        /// <summary>One frame in the engine's order; events, such as a UI click, come before Update.</summary>
+        /// <summary>One frame in the engine's order: no physics step, or several, as the time since the last one asks;
+        /// events, such as a UI click, come before Update.</summary>
         public static void Frame(Action events = null)
         {
             foreach (var behaviour in Behaviours().Where(b => !b.started && b.gameObject.activeSelf))
@@ -28,15 +30,18 @@ namespace UnityEngine
                 behaviour.started = true;
                 Send(behaviour, "Start");
             }
-            Broadcast("FixedUpdate");
-            foreach (var (a, b) in contacts.ToList()) Contact(a, b, "Stay");
-            foreach (var (a, b, start) in changes)
+            for (physicsTime += Time.deltaTime; physicsTime >= Time.fixedDeltaTime; physicsTime -= Time.fixedDeltaTime)
             {
-                if (start) contacts.Add((a, b));
-                else if (!contacts.Remove((a, b))) continue;
-                Contact(a, b, start ? "Enter" : "Exit");
+                Broadcast("FixedUpdate");
+                foreach (var (a, b) in contacts.ToList()) Contact(a, b, "Stay");
+                foreach (var (a, b, start) in changes)
+                {
+                    if (start) contacts.Add((a, b));
+                    else if (!contacts.Remove((a, b))) continue;
+                    Contact(a, b, start ? "Enter" : "Exit");
+                }
+                changes.Clear();
             }
-            changes.Clear();
             events?.Invoke();
             Broadcast("Update");
             Broadcast("LateUpdate");

@@ -101,14 +101,14 @@ public class GameTests
     }
 
     [Fact]
-    public void LaptopOpensWithEAndStaysOpenWhenLeft()
+    public void LaptopOpensWithEAtAnyFrameRateAndStaysOpenWhenLeft()
     {
         Play("click Play", "touch Laptop");
         Assert.True(Find("LaptopPrompt").activeSelf);
         Assert.False(Find("LaptopScreen").activeSelf);
-        Play("key E");
+        Play("fps 200", "key E");
         Assert.True(Find("LaptopScreen").activeSelf);
-        Play("leave Laptop");
+        Play("fps 50", "leave Laptop");
         Assert.False(Find("LaptopPrompt").activeSelf);
         Assert.True(Find("LaptopScreen").activeSelf);
     }
@@ -128,14 +128,14 @@ public class GameTests
     }
 
     [Fact]
-    public void LaunchLoadsTheNextSceneOnlyWhenReady()
+    public void LaunchLoadsTheNextSceneOnlyWhenReadyAtAnyFrameRate()
     {
         Play("click Play", "touch LaunchPad", "key E");
         Assert.True(Find("LaunchPrompt").activeSelf);
         Assert.NotNull(Find("Player"));
 
         Play(PayUpgrade);
-        Play("touch Laptop", "key E", "click LaptopScreen", "key E");
+        Play("touch Laptop", "key E", "click LaptopScreen", "fps 200", "key E");
         Assert.Empty(Engine.Objects);
     }
 }
