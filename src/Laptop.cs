@@ -20,7 +20,7 @@ public class Laptop : MonoBehaviour
     {
         if (isPlayerInRange && Input.GetKeyDown(KeyCode.E))
         {
-            LaptopSc.gameObject.SetActive(true);
+            LaptopSc.SetActive(true);
         }
     }
 

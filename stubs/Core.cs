@@ -26,7 +26,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         internal readonly List<Component> components = new List<Component>();
         public bool activeSelf { get; private set; } = true;
-        public GameObject gameObject => this;
         public Transform transform { get; }
 
         public GameObject(string name)
