@@ -35,8 +35,8 @@ public class Rocket : MonoBehaviour
         // These names must match the resourceName set on ResourcePickup objects, or the inventory
         // never holds them.
         requiredResources.Add(new Resource { resourceName = "Железо", amount = level });
-        requiredResources.Add(new Resource { resourceName = "Дерево", amount = (level * 3) });
-        requiredResources.Add(new Resource { resourceName = "Камень", amount = (level * 5) });
+        requiredResources.Add(new Resource { resourceName = "Дерево", amount = level * 3 });
+        requiredResources.Add(new Resource { resourceName = "Камень", amount = level * 5 });
     }
 
     void UpdateUpgradeInfo()
