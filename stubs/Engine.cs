@@ -51,10 +51,11 @@ namespace UnityEngine
             Input.pressed.Clear();
         }
 
-        /// <summary>Destroys the current scene's objects and builds the scene of that build index.</summary>
+        /// <summary>Destroys the current scene's objects and builds the scene of that build index, with no physics time pending.</summary>
         public static void Load(int index)
         {
             sceneToLoad = null;
+            physicsTime = 0;
             Objects.ToList().ForEach(Kill);
             SceneLoader(index);
         }
