@@ -128,7 +128,7 @@ namespace UnityEngine
     {
         public static float fixedDeltaTime = 0.02f;
         /// <summary>The length of a frame, set by the host; physics steps every fixedDeltaTime.</summary>
-        public static float deltaTime = 0.02f;
+        public static float deltaTime = fixedDeltaTime;
     }
 
     public static class Debug
